@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class PlayerPowerPickUpManager : MonoBehaviour {
+	
+	/// <summary>
+	/// A static flag shared by every instance; it is cleared 5 s after ConvertToShield.
+	/// </summary>
+	public static bool IsShielded = false;
+	
+	public Shader ShieldShader;
+	public Shader NormalShader;
+	
+	public GameObject PlayerUpperBody;
+	public GameObject PlayerLowerBody;
+
+	public GameObject[] UpperBodyParts;
+
+	void Start () 
+	{
+		for(int i = 0; i < UpperBodyParts.Length; i++)
+		{
+			UpperBodyParts[i].GetComponent<Renderer>().material.shader = NormalShader;
+		}
+	}
+	
+	void Update () 
+	{
+	
+	}
+
+
+	public void ConvertToShield()
+	{
+			PlayerUpperBody.GetComponent<Renderer>().material.shader = ShieldShader;
+			PlayerLowerBody.GetComponent<Renderer>().material.shader = ShieldShader;
+		
+			for(int i = 0; i < UpperBodyParts.Length; i++)
+			{
+				UpperBodyParts[i].GetComponent<Renderer>().material.shader = ShieldShader;
+			}
+
+			IsShielded = true;
+
+			// Each pickup queues another ConvertToNormal, so an earlier pickup can end a later
+			// shield before its full 5 s.
+			Invoke("ConvertToNormal", 5f);
+
+	}
+	
+	public void ConvertToNormal()
+	{
+			PlayerUpperBody.GetComponent<Renderer>().material.shader = NormalShader;
+			PlayerLowerBody.GetComponent<Renderer>().material.shader = NormalShader;
+
+			for(int i = 0; i < UpperBodyParts.Length; i++)
+			{
+				UpperBodyParts[i].GetComponent<Renderer>().material.shader = NormalShader;
+			}
+
+			IsShielded = false;
+
+	}
+
+}
