@@ -158,6 +158,7 @@ public class FBShare : MonoBehaviour
 			print("Shring Failed");
 			PostingText.text = "Sharing Failed.".TranslateIfAvailable();
 			Invoke("DisableBG",1);
+			return;
 		}
 		else if (!ApiQuery.Contains("/picture"))
 		{

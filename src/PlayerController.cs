@@ -1,6 +1,5 @@
 using UnityEngine;
 using PRIDALIN;
-using Prime31;
 
 /// <summary>
 /// Handles input, walking, jumping, attacks, camera follow, the health bar and the death and

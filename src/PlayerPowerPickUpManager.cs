@@ -41,8 +41,8 @@ public class PlayerPowerPickUpManager : MonoBehaviour {
 
 			IsShielded = true;
 
-			// Each pickup queues another ConvertToNormal, so an earlier pickup can end a later
-			// shield before its full 5 s.
+			// A later pickup restarts the 5 s.
+			CancelInvoke("ConvertToNormal");
 			Invoke("ConvertToNormal", 5f);
 
 	}

@@ -14,14 +14,14 @@ public class ShareController : MonoBehaviour {
 	
 		if(name.Equals("ShareButton"))
 		{
-			PostStatus="Feeding";
+			SplashScreenManager.PostStatus="Feeding";
 			FBS.CallFacebookFeed();
 			gameObject.GetComponent<Collider>().enabled=false;
 		}
 		else if(name.Equals("LogOutButton"))
 		{
 			FB.Logout();
-			PostStatus=string.Empty;
+			SplashScreenManager.PostStatus=string.Empty;
 			gameObject.SetActive(false);
 			
 		}

@@ -86,7 +86,7 @@ public class SplashScreenManager : MonoBehaviour {
 		Invoke("ButtonPopUpAnimation",1);
 		Invoke("CustomPopUP",2);
 		PRIDALINAndroidNotification.Instance.ScheduleLocalNotification("Zombies Shootout".TranslateIfAvailable(), "Zombies Infection is Rising. Clean the earth now !!".TranslateIfAvailable());
-		MoreButtonManager.instance.SetMoreButton (MoreBtn.GetComponent<Renderer> ());
+		PRIDALINPromotionV2.SetMoreBtn (MoreBtn);
 
 		Debug.Log("I"+PRIDALIN.InputX.enabled);
 	}
@@ -94,7 +94,7 @@ public class SplashScreenManager : MonoBehaviour {
 
 	void CustomPopUP(){
 		Debug.Log("I2"+PRIDALIN.InputX.enabled);
-		PRIDALIN.Promotion.PRIDALINPromotion.Instance.AtGameStart ();
+		PRIDALINPromotionV2.Instance.AtGameStart ();
 
 		Debug.Log("I3"+PRIDALIN.InputX.enabled);
 	}

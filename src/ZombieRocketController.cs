@@ -45,8 +45,8 @@ public ParticleSystem PS;
 			if(PC.PlayerBody.localPosition.y<0){
 				// One hit per activation. ActivateRocket clears the flag.
 				if(!ISSendOnce){
-					// Raises DamageFactor by 0.5, so 1.0 becomes 1.5. Without a shield, the branch
-					// below restores the saved value.
+					// Raises DamageFactor by 0.5 for this hit, so 1.0 becomes 1.5; the saved value
+					// is restored after it, shielded or not.
 					PlayerOldDamageFactor=PlayerBulletDamageFactor=PC.DamageFactor;
 					PlayerBulletDamageFactor=PlayerBulletDamageFactor+0.5f;
 					PC.DamageFactor=PlayerBulletDamageFactor;
@@ -54,9 +54,9 @@ public ParticleSystem PS;
 					if(gameObject.activeSelf){
 						if(!PlayerPowerPickUpManager.IsShielded){
 							PC.ChangeToWhite();
-							PC.DamageFactor=PlayerOldDamageFactor;
 						}
 					}
+					PC.DamageFactor=PlayerOldDamageFactor;
 					PRIDALIN.Animation2D.StopAndRemoveAllAnimations(transform);
 					Invoke("DisableBulletOnFinish",2.1f);
 					ISSendOnce=true;

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LevelManager : MonoBehaviour {
+	public static bool IsLevelCompleted;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Only a field type of GameControllerX here.
+public class ObjectFinder : MonoBehaviour {
+}
