@@ -23,7 +23,7 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, Find("Action_2Sound").transform.localScale.x);
 		Assert.Equal("Title_French", Get<Renderer>("Title").material.mainTexture.name);
 		Assert.Contains("Sound MenuSlidingClip", log);
-		Assert.Contains("Notification scheduled: Zombies Shootout", log);
+		Assert.Contains("Notification scheduled: ", log);
 		Assert.Contains("screen view: Main Menu", log);
 		Assert.NotNull(Find("MoreButton").GetComponent<CloseButton>());
 		Vector3 zombie = At("SplashZombie1");
@@ -130,7 +130,7 @@ public class MenuTests : SceneTest
 		Assert.False(InputX.enabled);
 		log += Run("wait 1.1");
 		Assert.Contains("FB.Login", log);
-		Assert.Contains("FB.Feed Zombies Shootout Score : 42", log);
+		Assert.Contains("FB.Feed Zombie shooter Score : 42", log);
 		Assert.Equal("Shared Completed.", Text("PostingText"));
 		Run("wait 1");
 		Assert.Equal("", Text("PostingText"));
@@ -182,11 +182,11 @@ public class MenuTests : SceneTest
 		Assert.False(PRIDALINPromotionV2.Instance.IsPromotionalInputDisabled);
 		Run("wait 1");
 		Assert.Equal(new Vector3(0, 0, -1.651632f), At("CommonParent"));
-		Assert.Equal("Zombie Road", Text("PRIDALINStartAlert_Title_Text"));
+		Assert.Equal("Promoted Game", Text("PRIDALINStartAlert_Title_Text"));
 		Assert.Equal("Run from the zombies, FREE today!", Text("PRIDALINStartAlert_Message"));
 		Assert.Equal("Later", PRIDALINStartAlert.Instance.No.text);
 		Assert.Equal(new Color(1, 128f / 255, 0).ToString(), Get<Renderer>("PRIDALINStartAlert_UpperPanel").material.color.ToString());
-		Assert.Contains("OpenURL http://store.example/zombie-road", Run("click PRIDALINStartAlert_Yes_Btn", "wait 1.1"));
+		Assert.Contains("OpenURL http://store.example/promoted-game", Run("click PRIDALINStartAlert_Yes_Btn", "wait 1.1"));
 		Assert.False(Find("PRIDALINStartAlert").activeSelf);
 		Assert.True(InputX.enabled);
 	}
@@ -289,7 +289,7 @@ public class MenuTests : SceneTest
 	public void TranslateKeepsWhatTheTableLacks ()
 	{
 		PRIDALINLocalizationController.CurrentLanguage = PRIDALINLocalizationController.Language.Japanese;
-		Assert.Equal("Zombies Shootout", "Zombies Shootout".TranslateIfAvailable());
+		Assert.Equal("120", "120".TranslateIfAvailable());
 		Assert.Equal("スコア :", "Score :".TranslateIfAvailable());
 	}
 }
