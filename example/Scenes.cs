@@ -196,7 +196,6 @@ public static class Scenes
 
 		// Facebook: the share and log-out buttons, the overlay and the message.
 		ssm.FBS = Add<FBShare>(new GameObject("FBShare"));
-		ssm.FBS.FeedLink = "http://moregames.example/zombies";
 		ssm.FBS.FeedLinkName = "Zombie shooter";
 		ssm.FBS.PostingText = Obj("PostingText", null, 0, -4, -4).AddComponent<TextMesh>();
 		ssm.FBS.TranspernetBG = Button("TranspernetBG", null, 0, 0, -3, 20);
@@ -241,7 +240,6 @@ public static class Scenes
 		a.ButtonRenderer = no.AddComponent<Renderer>();
 		a.No = Button("Label_Text", no.transform, 0, 0, -1).AddComponent<TextMesh>();
 		a.Yes = Button("Label_Text", Obj("PRIDALINStartAlert_Yes_Btn", buttons, 2, 0).transform, 0, 0, -1).AddComponent<TextMesh>();
-		a.MaxMessageSize = 3;
 		a.AssignedElement = new PRIDALINPromotionElement {
 			GameName = "Promoted Game", ButtonText = "Later_0,Download_1", BackgroundMessage = "Run from the zombies, FREE today!",
 			HeaderTextColor = "#FFFFFF", ButtonTextColor = "#000", HeaderColor = "#FF8000", ButtonColor = "#00C000", BackgroundColor = "#202020", BackgroundTextColor = "#FFFF00",
