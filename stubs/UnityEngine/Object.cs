@@ -118,7 +118,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T>(); }
-		public void SendMessage (string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, options); }
 		public void SendMessage (string method, SendMessageOptions options) { gameObject.SendMessage(method, options); }
 	}
 
