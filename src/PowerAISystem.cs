@@ -56,31 +56,28 @@ public class PowerAISystem : MonoBehaviour {
 
 	void CheckPositionAwail()
 	{
-		if (Physics.Linecast (transform.position, FinalTarget.transform.position, out hit, ~LayersToIgnore)) 
+		if (Physics.Linecast (transform.position, FinalTarget.transform.position, out hit, ~LayersToIgnore) && hit.transform.tag == "Powers")
 		{
 			// When another power is in the way, the power does not move.
-			if (hit.transform.tag == "Powers")
-			{
-				Debug.DrawLine(transform.position, hit.transform.position, Color.red);
-			}
-			else
-			{
-				Debug.DrawLine(transform.position, FinalTarget.transform.position, Color.blue);
+			Debug.DrawLine(transform.position, hit.transform.position, Color.red);
+		}
+		else
+		{
+			Debug.DrawLine(transform.position, FinalTarget.transform.position, Color.blue);
 
-				// if no object is there or other than above condition, we can move
-				if(CanLineCast)
-				{
-					
-					FinalTarget2 = transform.localPosition;
-					// The power drops to y = -1 once only, because CanLineCast is cleared, and
-					// checking stops after the 0.1 s tween.
-					FinalTarget2.y = -1;
-					float TempDuration = .1f;
-					Animation2D.DoAnimate(transform, FinalTarget2, Animation2D.AnimationMode.LocalPosition, false, 0f, PowerDownCurve, TempDuration, new Vector3(0f,1f,0f));
-					CanLineCast = false;
+			// if no object is there or other than above condition, we can move
+			if(CanLineCast)
+			{
+				
+				FinalTarget2 = transform.localPosition;
+				// The power drops to y = -1 once only, because CanLineCast is cleared, and
+				// checking stops after the 0.1 s tween.
+				FinalTarget2.y = -1;
+				float TempDuration = .1f;
+				Animation2D.DoAnimate(transform, FinalTarget2, Animation2D.AnimationMode.LocalPosition, false, 0f, PowerDownCurve, TempDuration, new Vector3(0f,1f,0f));
+				CanLineCast = false;
 
-					Invoke("StopLineCasting", TempDuration); // Since after some time this field is changed to false, so that the game is not running heavy
-				}
+				Invoke("StopLineCasting", TempDuration); // Since after some time this field is changed to false, so that the game is not running heavy
 			}
 		}
 	}
