@@ -78,6 +78,7 @@ public ParticleSystem PS;
 	private void ActivateRocket(Vector3 TargetPosition){
 		TargetPosition2=TargetPosition;
 		ISSendOnce=false;
+		gameObject.GetComponent<Renderer>().enabled=true;
 		Invoke("CalculateDistanceFromPlayer",0f);
 		PRIDALIN.Animation2D.DoAnimate(transform,TargetPosition,PRIDALIN.Animation2D.AnimationMode.LocalPosition,false,0,RocketCurve,2,new Vector3(1,0,0));
 		Invoke("DisableBulletOnFinish",2.1f);
