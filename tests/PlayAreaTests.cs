@@ -175,6 +175,10 @@ public class PlayAreaTests : SceneTest
 		Run("send Power StartPowerAISystem", "send Power2 StartPowerAISystem", "wait 0.3");
 		Assert.Equal(-1, At("Power").y);
 		Assert.Equal(3, At("Power2").y);
+		Find("Ground").SetActive(false);
+		Find("Power3").SetActive(false);
+		Run("wait 0.3");
+		Assert.Equal(-1, At("Power2").y);
 	}
 
 	[Fact]
@@ -188,6 +192,9 @@ public class PlayAreaTests : SceneTest
 		Assert.False(Get<Renderer>("Rocket").enabled);
 		Run("wait 2.2");
 		Assert.False(Find("Rocket").activeSelf);
+		Find("Rocket").SetActive(true);
+		Run("send Rocket ActivateRocket -12 -0.3 0");
+		Assert.True(Get<Renderer>("Rocket").enabled);
 	}
 
 	// A shielded hit once left DamageFactor raised by 0.5.
