@@ -176,7 +176,7 @@ public static class Scenes
 		ssm.ResetScreenTranspernetBG = Button("ResetScreenTranspernetBG", null, 0, 0, -1, 20);
 		ssm.ResetScreenTranspernetBG.SetActive(false);
 		ssm.LaungeMenu = Obj("LaungeMenu", null, 0, 0, -2);
-		string[] languages = { "Action_2Spanish", "Action_3Arabic", "Action_5French", "Action_6Japanese", "Action_BackFromShare" };
+		string[] languages = { "Action_2Spanish", "Action_3Arabic", "Action_4Chinese", "Action_5French", "Action_6Japanese", "Action_BackFromShare" };
 		for (int i = 0; i < languages.Length; i++)
 			Button(languages[i], ssm.LaungeMenu.transform, i * 1.5f - 3, 2);
 		ssm.LaungeMenu.SetActive(false);

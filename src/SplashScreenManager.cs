@@ -288,6 +288,7 @@ public class SplashScreenManager : MonoBehaviour {
 	}
 	void Action_4Chinese()
 	{
+		L_PRIDALIN.currentLanguage = PRIDALINLocalizationController.Language.Chinese;
 		LaungeMenu.SetActive(false);
 		
 	}

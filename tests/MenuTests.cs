@@ -111,6 +111,8 @@ public class MenuTests : SceneTest
 		Assert.True(Find("LaungeMenu").activeSelf);
 		Run("click Action_BackFromShare");
 		Assert.False(Find("LaungeMenu").activeSelf);
+		Run("key L", "click Action_4Chinese", "wait 1", "click Action_FacebookLogOut");
+		Assert.Equal("已成功退出登录", Text("PostingText"));
 	}
 
 	[Fact]
