@@ -38,12 +38,12 @@ public FramesAnimation WalkFrams;
 		WalkFrams.SpeedMultiplier=100/RandomAnimationLength;
 		PRIDALIN.Animation2D.DoAnimate(transform,Target1.localPosition, PRIDALIN.Animation2D.AnimationMode.LocalPosition,false,RandomDelay, WalkCurve,RandomAnimationLength, new Vector3(1,1,1));
 		// 0.1 s after arriving, the zombie turns and walks back, and the two walks alternate.
-		Invoke("StartWalking2",RandomAnimationLength+0.1f);
+		Invoke("StartWalking2",RandomDelay+RandomAnimationLength+0.1f);
 	}
 	void StartWalking2(){
 		ZombieScale.x=2.5f;
 		transform.localScale=ZombieScale;
 		PRIDALIN.Animation2D.DoAnimate(transform,Target2.localPosition, PRIDALIN.Animation2D.AnimationMode.LocalPosition,false,RandomDelay, WalkCurve,RandomAnimationLength, new Vector3(1,1,1));
-		Invoke("StartWalking1",RandomAnimationLength+0.1f);
+		Invoke("StartWalking1",RandomDelay+RandomAnimationLength+0.1f);
 	}
 }
