@@ -172,9 +172,7 @@ public class PRIDALINStartAlert : MonoBehaviour {
 	/// word that pushes the rendered width past TextMaxLength.
 	/// </summary>
 	public void SetText(TextMesh txtMesh,float TextMaxLength) {
-        TextMesh txtMsg = txtMesh;
-        string currentResult= txtMsg.text.ToString();
-        string[] StrArray = currentResult.Split(' ');
+        string[] StrArray = txtMesh.text.Split(' ');
 
         string strFinal = string.Empty;
 
@@ -185,28 +183,25 @@ public class PRIDALINStartAlert : MonoBehaviour {
             if (i == 0)
             {
                 strFinal = StrArray[0];
-                currentResult = strFinal;
-                txtMsg.text = currentResult;
+                txtMesh.text = strFinal;
             }
 
             if (i > 0)
             {
                 strFinal = strFinal + " " + str;
-                currentResult = strFinal;
-                txtMsg.text = currentResult;
+                txtMesh.text = strFinal;
             }
 
-            float lineSize = txtMsg.renderer.bounds.size.x;
+            float lineSize = txtMesh.renderer.bounds.size.x;
 
             if (lineSize > TextMaxLength)
             {
                 strFinal = strFinal.Substring(0, strFinal.Length - str.Length);
 
                 strFinal = strFinal + "\n" + str;
-                currentResult = strFinal;
-                txtMsg.text = currentResult;
+                txtMesh.text = strFinal;
             }
-        };
+        }
     }
 	
 	/// <summary>
@@ -218,20 +213,15 @@ public class PRIDALINStartAlert : MonoBehaviour {
 		if(Hex=="000") {
 			return new Color(0f,0f,0f,1f);
 		}
-		string a1 = Hex.Substring(0,2);
-		string b1 = Hex.Substring(2,2);
-		string c1 = Hex.Substring(4,2);
 		Color res=Color.white;
-		res.r = HexToInt(a1)/255f;
-		res.g = HexToInt(b1)/255f;
-		res.b = HexToInt(c1)/255f;
+		res.r = HexToInt(Hex.Substring(0,2))/255f;
+		res.g = HexToInt(Hex.Substring(2,2))/255f;
+		res.b = HexToInt(Hex.Substring(4,2))/255f;
 		return res;
 	}
 	
 	int HexToInt(string hex) {
-    	char val1 = hex[0];
-		char val2 = hex[1];
-		return HexDigitToInt(val1) * 16 + HexDigitToInt(val2);
+		return HexDigitToInt(hex[0]) * 16 + HexDigitToInt(hex[1]);
     }
 	
 	int HexDigitToInt(char hexChar) {
