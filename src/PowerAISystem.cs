@@ -29,10 +29,10 @@ public class PowerAISystem : MonoBehaviour {
 	{
 
 		FinalTarget.transform.localPosition = transform.localPosition;
-		Vector3 TTT = FinalTarget.transform.localPosition;
+		Vector3 TempPosition = FinalTarget.transform.localPosition;
 		// The check line runs straight down from the power to y = -3.
-		TTT.y = -3;
-		FinalTarget.transform.localPosition = TTT;
+		TempPosition.y = -3;
+		FinalTarget.transform.localPosition = TempPosition;
 
 		CanLineCast = true;
 		CanCheck = true;
