@@ -529,8 +529,7 @@ public class PlayerController : MonoBehaviour {
 
 	void ResetCamera()
 	{
-		Vector3 TVec = Vector3.zero;
-		RelativeCamera.transform.localEulerAngles = TVec;
+		RelativeCamera.transform.localEulerAngles = Vector3.zero;
 
 		IsCamShaking = false;
 	}

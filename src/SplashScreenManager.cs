@@ -329,8 +329,7 @@ public class SplashScreenManager : MonoBehaviour {
 	{
 		string FullText="";
 		string scoreString = "Score :".TranslateIfAvailable();
-		string value1 = (tempCoin).ToString();
-		FullText = scoreString+" "+value1;
+		FullText = scoreString+" "+tempCoin.ToString();
 
 	}
 
